@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class UpdateLevel : MonoBehaviour
+{
+    public int LevelToUnlock;
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+    void OnMouseDown()
+    {
+        int currentLevel = PlayerPrefs.GetInt("Level");
+
+        if ( currentLevel < LevelToUnlock)
+        {
+            PlayerPrefs.SetInt("Level", LevelToUnlock);
+            PlayerPrefs.Save();
+        }
+
+    }
+}
