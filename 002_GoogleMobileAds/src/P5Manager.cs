@@ -50,7 +50,7 @@ public class P5Manager : MonoBehaviour {
 					showEndOnce=false;
 					Connect = GameObject.Find("LoadAdsApp").GetComponent<TestConnect>();
 					if(Connect.Connected){
-						MyAdsManager.HideBanner();
+						GameManager.HideBanner();
 						GameObject.Find("CamLanscape").GetComponent<FullScreen>().EnableBanner = false;
 
 						menu1.SetActive (true);

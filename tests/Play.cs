@@ -1,0 +1,63 @@
+using UnityEngine;
+using Xunit;
+
+// The stand-in engine is one global scene.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts on an empty stand-in engine with an orthographic main camera 10 units high, on a
+// 1000-pixel screen, and makes a level's objects as its scene holds them.
+public abstract class Play
+{
+	protected Play()
+	{
+		Player.Reset();
+		Make("Main Camera", 0, 0).AddComponent<Camera>().gameObject.tag = "MainCamera";
+	}
+
+	protected static GameObject Make(string name, float x, float y, float size = 0)
+	{
+		GameObject g = new GameObject(name);
+		g.transform.position = new Vector3(x, y, 0);
+		if (size > 0)
+			g.AddComponent<Collider2D>().size = new Vector2(size, size);
+		return g;
+	}
+
+	protected static T Make<T>(string name, float x = 0, float y = 0, float size = 0) where T : Component, new()
+	{
+		return Make(name, x, y, size).AddComponent<T>();
+	}
+
+	protected static Sprite NewSprite(int width = 10, int height = 10)
+	{
+		return Sprite.Create(new Texture2D(width, height), new Rect(0, 0, width, height), Vector2.zero);
+	}
+
+	protected static Vector2 Screen(float x, float y) { return new Vector2(500 + 100 * x, 500 + 100 * y); }
+
+	protected static void Press(float x, float y)
+	{
+		Player.Pointer(Screen(x, y), true);
+		Player.Step();
+	}
+
+	protected static void Release()
+	{
+		Player.Pointer(Input.mousePosition, false);
+		Player.Step();
+	}
+
+	protected static void Click(float x, float y)
+	{
+		Press(x, y);
+		Release();
+	}
+
+	// Presses at the first point, drags in ten steps to the second and lets go.
+	protected static void Move(float fromX, float fromY, float toX, float toY)
+	{
+		for (int i = 0; i <= 10; i++)
+			Press(fromX + (toX - fromX) * i / 10, fromY + (toY - fromY) * i / 10);
+		Release();
+	}
+}
