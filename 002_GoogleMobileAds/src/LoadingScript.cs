@@ -8,7 +8,9 @@ public class LoadingScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         GameManager.HideBanner();
-
+        sr = GetComponent<SpriteRenderer>();
+        tempSprite = sr.sprite;
+        StartCoroutine(CallTimeCount());
     }
 	
 	// Update is called once per frame

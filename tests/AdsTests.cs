@@ -1,0 +1,163 @@
+using GoogleMobileAds.Api;
+using GoogleMobileAds.Common;
+using UnityEngine;
+using Xunit;
+
+// GameManager and what reaches the ad network through it: J4, J9, J10, J11, J12 and J32.
+public class AdsTests : Play
+{
+	static GameManager Manager()
+	{
+		GameManager manager = null;
+		Player.Build(() => {
+			manager = Make<GameManager>("GameManager");
+			manager.bannerUnitId = "banner";
+			manager.backMusic = new[] { new AudioClip(), new AudioClip() };
+			manager.gameObject.AddComponent<AudioSource>();
+			manager.QuitDialog = Player.Prefab(new GameObject("Quit") { tag = "Dialog" });
+			manager.HomeDialog = Player.Prefab(new GameObject("Home") { tag = "Dialog" });
+		});
+		return manager;
+	}
+
+	static LoadingScript Loading()
+	{
+		Make<SpriteRenderer>("Bar").sprite = NewSprite(10, 70);
+		return GameObject.Find("Bar").AddComponent<LoadingScript>();
+	}
+
+	[Fact]
+	public void TheBannerAndInterstitialAreMadeOnceAndReached()
+	{
+		Manager();
+		BannerClient banner = BannerClient.Last;
+		InterstitialAd interstitial = InterstitialAd.Last;
+		Manager();
+		Assert.Same(banner, BannerClient.Last);
+		Assert.Same(interstitial, InterstitialAd.Last);
+		Assert.Equal(AdPosition.Bottom, banner.Position);
+		Assert.Equal(1, banner.Loads);
+		GameManager.HideBanner();
+		Assert.False(banner.Visible);
+		GameManager.ShowBanner();
+		Assert.True(banner.Visible);
+		int shows = interstitial.Shows, loads = interstitial.Loads;
+		GameManager.ShowInterStitial();
+		Assert.Equal(shows + 1, interstitial.Shows);
+		Assert.Equal(loads + 1, interstitial.Loads);
+	}
+
+	[Fact]
+	public void LoadLevelGoesThroughLoadingAndMusicChanges()
+	{
+		GameManager manager = Manager();
+		manager.changeBackGround(1);
+		Assert.Same(manager.backMusic[1], manager.audio.clip);
+		Assert.True(manager.audio.isPlaying);
+		GameManager.LoadLevel("Two");
+		Player.Step();
+		Assert.Equal("Two", GameManager.nextLevelname);
+		Assert.Equal("Loading", Player.LoadedLevel);
+	}
+
+	[Fact]
+	public void EachDialogOpensOnceWhileItExists()
+	{
+		GameManager manager = Manager();
+		manager.showQuitDialog();
+		manager.showQuitDialog();
+		GameManager.showHomeDialog();
+		GameManager.showHomeDialog();
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Dialog").Length);
+		Object.Destroy(GameObject.Find("Quit(Clone)"));
+		Object.Destroy(GameObject.Find("Home(Clone)"));
+		Player.Step();
+		manager.showQuitDialog();
+		GameManager.showHomeDialog();
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Dialog").Length);
+	}
+
+	[Fact]
+	public void ADialogHidesTheBannerUntilEscapeClosesIt()
+	{
+		Manager();
+		Make<BannerControl>("Banner").showBanner = true;
+		Make<DialogExitAddon>("Dialog");
+		Player.Step();
+		Assert.False(BannerClient.Last.Visible);
+		Player.Key(KeyCode.Escape);
+		Player.Step();
+		Assert.Null(GameObject.Find("Dialog"));
+		Assert.True(BannerClient.Last.Visible);
+	}
+
+	[Fact]
+	public void LoadingFillsTheBarShowsTheInterstitialAndLoadsTheLevel()
+	{
+		Manager();
+		Player.Levels = new[] { "Menu" };
+		GameManager.nextLevelname = "Two";
+		SpriteRenderer bar = Loading().GetComponent<SpriteRenderer>();
+		int shows = InterstitialAd.Last.Shows;
+		Player.Run(3.1f);
+		Assert.False(BannerClient.Last.Visible);
+		Assert.Equal(30, bar.sprite.textureRect.height, 3);
+		Player.Run(1.8f);
+		Assert.Equal(shows, InterstitialAd.Last.Shows);
+		Player.Run(0.2f);
+		Assert.Equal(shows + 1, InterstitialAd.Last.Shows);
+		Player.Run(2);
+		Assert.Equal("Two", Player.LoadedLevel);
+		Assert.True(BannerClient.Last.Visible);
+		GameManager.nextLevelname = null;
+		Player.SceneBuilder = level => Loading();
+		Application.LoadLevel("Loading");
+		Player.Run(7.1f);
+		Assert.Equal("Menu", Player.LoadedLevel);
+	}
+
+	[Fact]
+	public void ShowInterStitialShowsItThenTheNextLevel()
+	{
+		Manager();
+		GameManager.nextLevelname = "Two";
+		int shows = InterstitialAd.Last.Shows;
+		Loading().showInterStitial();
+		Player.Run(0.04f);
+		Assert.Equal(shows + 1, InterstitialAd.Last.Shows);
+		Assert.Equal("Two", Player.LoadedLevel);
+	}
+
+	[Fact]
+	public void TheHangerLevelSortsClothesWinsAndOnTheEndLevelShowsTheMenus()
+	{
+		Manager();
+		SpriteRenderer clothes = Make<SpriteRenderer>("Shirt", 1.25f, 0);
+		clothes.gameObject.tag = "C";
+		GameObject checker = Make("Checker", 0, 0), next = Make("Next", 3, 3), menu1 = Make("Menu1", 0, 0), menu2 = Make("Menu2", 0, 0);
+		Make("Peg", 0, 0).transform.parent = checker.transform;
+		next.SetActive(false);
+		menu1.SetActive(false);
+		menu2.SetActive(false);
+		TestConnect connect = Make<TestConnect>("LoadAdsApp");
+		connect.enabled = false;
+		connect.Connected = true;
+		FullScreen full = Make<FullScreen>("CamLanscape");
+		P5Manager hanger = Make<P5Manager>("P5");
+		hanger.checker = new[] { checker.transform };
+		hanger.WinEffect = Player.Prefab(new GameObject("Win"));
+		hanger.nextBtn = next;
+		hanger.isEnd = true;
+		hanger.menu1 = menu1;
+		hanger.menu2 = menu2;
+		Player.Run(0.1f);
+		Assert.Equal("Clother", clothes.sortingLayerName);
+		Assert.Equal(125, clothes.sortingOrder);
+		Assert.False(next.activeSelf);
+		Object.Destroy(GameObject.Find("Peg"));
+		Player.Run(0.1f);
+		Assert.True(next.activeSelf && menu1.activeSelf && menu2.activeSelf);
+		Assert.NotNull(GameObject.Find("Win(Clone)"));
+		Assert.False(full.EnableBanner || BannerClient.Last.Visible);
+	}
+}
