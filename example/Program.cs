@@ -63,6 +63,7 @@ static class Program
 	static void Washing()
 	{
 		Thing("Main Camera", 0, 0, 0).AddComponent<Camera>().gameObject.tag = "MainCamera";
+		Camera.main.transform.position = new Vector3(0, 0, -10);
 		GameManager manager = Thing("GameManager", 0, 0, 0).AddComponent<GameManager>();
 		manager.gameObject.AddComponent<DontDestroyObject>();
 		GameObject stars = Player.Prefab(new GameObject("Stars") { tag = "par" });

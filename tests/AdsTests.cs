@@ -3,7 +3,6 @@ using GoogleMobileAds.Common;
 using UnityEngine;
 using Xunit;
 
-// GameManager and what reaches the ad network through it: J4, J9, J10, J11, J12 and J32.
 public class AdsTests : Play
 {
 	static GameManager Manager()
@@ -14,8 +13,8 @@ public class AdsTests : Play
 			manager.bannerUnitId = "banner";
 			manager.backMusic = new[] { new AudioClip(), new AudioClip() };
 			manager.gameObject.AddComponent<AudioSource>();
-			manager.QuitDialog = Player.Prefab(new GameObject("Quit") { tag = "Dialog" });
-			manager.HomeDialog = Player.Prefab(new GameObject("Home") { tag = "Dialog" });
+			manager.QuitDialog = Prefab("Quit", "Dialog");
+			manager.HomeDialog = Prefab("Home", "Dialog");
 		});
 		return manager;
 	}
@@ -85,8 +84,7 @@ public class AdsTests : Play
 		Make<DialogExitAddon>("Dialog");
 		Player.Step();
 		Assert.False(BannerClient.Last.Visible);
-		Player.Key(KeyCode.Escape);
-		Player.Step();
+		Escape();
 		Assert.Null(GameObject.Find("Dialog"));
 		Assert.True(BannerClient.Last.Visible);
 	}
@@ -114,17 +112,10 @@ public class AdsTests : Play
 		Application.LoadLevel("Loading");
 		Player.Run(7.1f);
 		Assert.Equal("Menu", Player.LoadedLevel);
-	}
-
-	[Fact]
-	public void ShowInterStitialShowsItThenTheNextLevel()
-	{
-		Manager();
 		GameManager.nextLevelname = "Two";
-		int shows = InterstitialAd.Last.Shows;
-		Loading().showInterStitial();
+		GameObject.Find("Bar").GetComponent<LoadingScript>().showInterStitial();
 		Player.Run(0.04f);
-		Assert.Equal(shows + 1, InterstitialAd.Last.Shows);
+		Assert.Equal(shows + 3, InterstitialAd.Last.Shows);
 		Assert.Equal("Two", Player.LoadedLevel);
 	}
 
@@ -134,9 +125,8 @@ public class AdsTests : Play
 		Manager();
 		SpriteRenderer clothes = Make<SpriteRenderer>("Shirt", 1.25f, 0);
 		clothes.gameObject.tag = "C";
-		GameObject checker = Make("Checker", 0, 0), next = Make("Next", 3, 3), menu1 = Make("Menu1", 0, 0), menu2 = Make("Menu2", 0, 0);
-		Make("Peg", 0, 0).transform.parent = checker.transform;
-		next.SetActive(false);
+		GameObject checker = Make("Checker"), menu1 = Make("Menu1"), menu2 = Make("Menu2");
+		Make("Peg").transform.parent = checker.transform;
 		menu1.SetActive(false);
 		menu2.SetActive(false);
 		TestConnect connect = Make<TestConnect>("LoadAdsApp");
@@ -145,8 +135,7 @@ public class AdsTests : Play
 		FullScreen full = Make<FullScreen>("CamLanscape");
 		P5Manager hanger = Make<P5Manager>("P5");
 		hanger.checker = new[] { checker.transform };
-		hanger.WinEffect = Player.Prefab(new GameObject("Win"));
-		hanger.nextBtn = next;
+		GameObject next = hanger.nextBtn = Next(out hanger.WinEffect);
 		hanger.isEnd = true;
 		hanger.menu1 = menu1;
 		hanger.menu2 = menu2;
@@ -156,8 +145,8 @@ public class AdsTests : Play
 		Assert.False(next.activeSelf);
 		Object.Destroy(GameObject.Find("Peg"));
 		Player.Run(0.1f);
-		Assert.True(next.activeSelf && menu1.activeSelf && menu2.activeSelf);
-		Assert.NotNull(GameObject.Find("Win(Clone)"));
+		AssertWon(next);
+		Assert.True(menu1.activeSelf && menu2.activeSelf);
 		Assert.False(full.EnableBanner || BannerClient.Last.Visible);
 	}
 }

@@ -4,20 +4,21 @@ using Xunit;
 // The stand-in engine is one global scene.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts on an empty stand-in engine with an orthographic main camera 10 units high, on a
-// 1000-pixel screen, and makes a level's objects as its scene holds them.
+// Each test starts on an empty stand-in engine with an orthographic main camera 10 units high, at z -10
+// as Unity places it, on a 1000-pixel screen, and makes a level's objects as its scene holds them.
 public abstract class Play
 {
 	protected Play()
 	{
 		Player.Reset();
-		Make("Main Camera", 0, 0).AddComponent<Camera>().gameObject.tag = "MainCamera";
+		Make<Camera>("Main Camera").transform.position = new Vector3(0, 0, -10);
+		GameObject.Find("Main Camera").tag = "MainCamera";
 	}
 
-	protected static GameObject Make(string name, float x, float y, float size = 0)
+	protected static GameObject Make(string name, float x = 0, float y = 0, float size = 0)
 	{
 		GameObject g = new GameObject(name);
-		g.transform.position = new Vector3(x, y, 0);
+		g.transform.position = At(x, y);
 		if (size > 0)
 			g.AddComponent<Collider2D>().size = new Vector2(size, size);
 		return g;
@@ -28,9 +29,37 @@ public abstract class Play
 		return Make(name, x, y, size).AddComponent<T>();
 	}
 
+	protected static Vector3 At(float x, float y) { return new Vector3(x, y, 0); }
+
 	protected static Sprite NewSprite(int width = 10, int height = 10)
 	{
 		return Sprite.Create(new Texture2D(width, height), new Rect(0, 0, width, height), Vector2.zero);
+	}
+
+	protected static GameObject Prefab(string name, string tag = "Untagged")
+	{
+		return Player.Prefab(new GameObject(name) { tag = tag });
+	}
+
+	// An inactive next button at (4, -4), and the win effect's prefab, named and tagged Win.
+	protected static GameObject Next(out GameObject win)
+	{
+		win = Prefab("Win", "Win");
+		GameObject next = Make("Next", 4, -4);
+		next.SetActive(false);
+		return next;
+	}
+
+	protected static void AssertWon(GameObject next)
+	{
+		Assert.True(next.activeSelf);
+		Assert.Equal(next.transform.position, Assert.Single(GameObject.FindGameObjectsWithTag("Win")).transform.position);
+	}
+
+	protected static void Escape()
+	{
+		Player.Key(KeyCode.Escape);
+		Player.Step();
 	}
 
 	protected static Vector2 Screen(float x, float y) { return new Vector2(500 + 100 * x, 500 + 100 * y); }

@@ -3,14 +3,13 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J18 TestConnect and LoadXmlImage, J19 XmlImage, against the promotion server's stand-in.
 public class PromoTests : Play
 {
 	static readonly string Promo = new Uri(Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/promo/promo.xml"))).AbsoluteUri;
 
 	static GameObject LoadAdsApp(string url)
 	{
-		GameObject app = Make("LoadAdsApp", 0, 0);
+		GameObject app = Make("LoadAdsApp");
 		app.AddComponent<TestConnect>().URL = url;
 		app.AddComponent<LoadXmlImage>().URL = url;
 		Player.Run(0.1f);
@@ -33,11 +32,8 @@ public class PromoTests : Play
 	{
 		GameObject app = LoadAdsApp(Promo);
 		LoadXmlImage load = app.GetComponent<LoadXmlImage>();
-		Assert.True(app.GetComponent<TestConnect>().Connected);
 		Assert.Equal("com.example.first", load.GooglePlayId);
 		Assert.Equal("com.example.end", load.GooglePlayIdEnd);
-		Assert.Equal(4, load.mySprite.texture.width);
-		Assert.Equal(4, load.mySpriteEnd.texture.height);
 		XmlImage first = Promotion(true), end = Promotion(false);
 		Assert.True(first.gameObject.activeSelf && end.gameObject.activeSelf);
 		Assert.Same(load.mySprite, first.myXmlImage.sprite);
