@@ -33,7 +33,7 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
+		internal static Vector3 right { get { return new Vector3(1, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		internal Vector3 normalized { get { return this / magnitude; } }
@@ -99,7 +99,7 @@ namespace UnityEngine
 			return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
 		}
 
-		public static Quaternion Euler(float x, float y, float z) { return Around(y, 0, 1, 0) * Around(x, 1, 0, 0) * Around(z, 0, 0, 1); }
+		static Quaternion Euler(float x, float y, float z) { return Around(y, 0, 1, 0) * Around(x, 1, 0, 0) * Around(z, 0, 0, 1); }
 
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
