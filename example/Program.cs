@@ -55,9 +55,11 @@ static class Program
 		if (level == "Washing")
 			Washing();
 		if (level == "Loading")
-			Thing("Bar", 0, 0, 0).AddComponent<SpriteRenderer>().sprite = Sprite.Create(new Texture2D(100, 10), new Rect(0, 0, 100, 10), Vector2.zero);
-		if (level == "Loading")
-			GameObject.Find("Bar").AddComponent<LoadingScript>();
+		{
+			GameObject bar = Thing("Bar", 0, 0, 0);
+			bar.AddComponent<SpriteRenderer>().sprite = Sprite.Create(new Texture2D(100, 10), new Rect(0, 0, 100, 10), Vector2.zero);
+			bar.AddComponent<LoadingScript>();
+		}
 	}
 
 	static void Washing()
