@@ -1,15 +1,16 @@
 /*
  * Stand-in for the iTween tween library, compiled with the scripts: MoveTo, RotateTo, ScaleTo and
  * ShakePosition as they call them. A tween is a component on its object: it waits its delay, takes its
- * start value then, changes linearly over its time whatever the ease type, starts again (loop) or goes
- * back and forth (pingPong), and at its end sends oncomplete to oncompletetarget, else to its object.
+ * start value then, changes linearly over its time whatever the ease type, rewinds and starts again
+ * (loop) or goes back and forth (pingPong), waiting its delay before each repeat, and at its end sends
+ * oncomplete to oncompletetarget, else to its object.
  */
 using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear }
+	public enum EaseType { }
 
 	public enum LoopType { none, loop, pingPong }
 
@@ -87,14 +88,17 @@ public class iTween : MonoBehaviour
 		if (part < 1)
 			return;
 		LoopType loop = args["looptype"] == null ? LoopType.none : (LoopType)args["looptype"];
-		elapsed = delay;
+		// Each repeat waits the delay again.
+		elapsed = 0;
 		if (loop == LoopType.pingPong)
 		{
 			Vector3 back = from;
 			from = to;
 			to = back;
 		}
-		else if (loop == LoopType.none)
+		else if (loop == LoopType.loop)
+			Value = from;
+		else
 		{
 			Destroy(this);
 			string complete = args["oncomplete"] as string;

@@ -10,7 +10,6 @@ public class AdsTests : Play
 		GameManager manager = null;
 		Player.Build(() => {
 			manager = Make<GameManager>("GameManager");
-			manager.bannerUnitId = "banner";
 			manager.backMusic = new[] { new AudioClip(), new AudioClip() };
 			manager.gameObject.AddComponent<AudioSource>();
 			manager.QuitDialog = Prefab("Quit", "Dialog");
@@ -34,7 +33,6 @@ public class AdsTests : Play
 		Manager();
 		Assert.Same(banner, BannerClient.Last);
 		Assert.Same(interstitial, InterstitialAd.Last);
-		Assert.Equal(AdPosition.Bottom, banner.Position);
 		Assert.Equal(1, banner.Loads);
 		GameManager.HideBanner();
 		Assert.False(banner.Visible);

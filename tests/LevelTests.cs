@@ -84,12 +84,14 @@ public class LevelTests : Play
 		Assert.Null(GameObject.Find("Bottle"));
 		control.BabyCry();
 		Player.Run(5);
-		Assert.Same(control.Au_cry, audio.clip);
 		control.BabyDrink();
-		Assert.Same(control.Au_drink, audio.clip);
 		control.BabySmile();
-		Player.Run(5);
-		Assert.Same(control.Au_Smile[0], audio.clip);
+		Player.Run(4.9f);
+		Assert.Equal(2, Player.Played.Count);
+		Player.Run(0.1f);
+		control.BabyCry();
+		control.BabyCry();
+		Assert.Equal(new[] { control.Au_cry, control.Au_drink, control.Au_Smile[0], control.Au_cry }, Player.Played);
 		control.StopbabySound();
 		Assert.False(audio.isPlaying);
 		control.ShowBabyGUI();

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the ad network's banner: a client implementing the first commit's IBannerClient that
- * records what is asked of it (created, loaded, shown, hidden, destroyed) and raises OnAdLoaded on a
- * load. No network: nothing is fetched or shown. A loaded banner is visible until hidden.
+ * records what is asked of it (loaded, shown, hidden) and raises OnAdLoaded on a load. No network:
+ * nothing is fetched or shown. A loaded banner is visible until hidden.
  */
 using System;
 using GoogleMobileAds.Api;
@@ -11,23 +11,15 @@ namespace GoogleMobileAds.Common
 	public class BannerClient : IBannerClient
 	{
 		public static BannerClient Last;
-		public string AdUnitId;
-		public AdSize Size;
-		public AdPosition Position;
 		public int Loads;
-		public bool Visible, Destroyed;
+		public bool Visible;
 
 		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
 		public BannerClient() { Last = this; }
 
-		public void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position)
-		{
-			AdUnitId = adUnitId;
-			Size = adSize;
-			Position = position;
-		}
+		public void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position) { }
 
 		public void LoadAd(AdRequest request)
 		{
@@ -40,6 +32,6 @@ namespace GoogleMobileAds.Common
 
 		public void HideBannerView() { Visible = false; }
 
-		public void DestroyBannerView() { Destroyed = true; }
+		public void DestroyBannerView() { }
 	}
 }

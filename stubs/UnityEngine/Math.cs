@@ -40,7 +40,6 @@ namespace UnityEngine
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
@@ -72,9 +71,9 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
+		internal float x, y, z, w;
 
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
 		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
@@ -109,7 +108,7 @@ namespace UnityEngine
 			return Euler(Angles(x, Vector3.Cross(z, x), z));
 		}
 
-		public Vector3 eulerAngles { get { return Angles(this * Vector3.right, this * Vector3.up, this * Vector3.forward); } }
+		internal Vector3 eulerAngles { get { return Angles(this * Vector3.right, this * Vector3.up, this * Vector3.forward); } }
 
 		// The Euler angles, each in 0..360, of the rotation whose axes turn to x, y and z.
 		static Vector3 Angles(Vector3 x, Vector3 y, Vector3 z)
@@ -141,9 +140,9 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
+		internal float r, g, b, a;
 
-		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		internal Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
@@ -155,8 +154,8 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x { get; set; }
-		public float y { get; set; }
+		internal float x { get; set; }
+		internal float y { get; set; }
 		public float width { get; set; }
 		public float height { get; set; }
 
@@ -173,7 +172,7 @@ namespace UnityEngine
 	{
 		public Vector3 center, size;
 
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		internal Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
 
 		// In the plane, as a 2D collider's bounds are met.
 		internal bool Contains(Vector2 p) { return Math.Abs(p.x - center.x) <= size.x / 2 && Math.Abs(p.y - center.y) <= size.y / 2; }

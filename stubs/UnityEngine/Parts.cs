@@ -84,9 +84,21 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
+		AudioClip playingClip;
 		bool playing;
 		double startsAt;
+
+		// As in Unity, a new clip stops the one it replaces; it plays on Play().
+		public AudioClip clip
+		{
+			get { return playingClip; }
+			set
+			{
+				if (value != playingClip)
+					Stop();
+				playingClip = value;
+			}
+		}
 
 		public bool isPlaying { get { return playing && Player.now >= startsAt; } }
 
@@ -112,7 +124,7 @@ namespace UnityEngine
 	// Orthographic, looking along +z; the screen is Player.ScreenWidth by Player.ScreenHeight pixels.
 	public class Camera : Behaviour
 	{
-		public float orthographicSize = 5;
+		internal float orthographicSize = 5;
 
 		public static Camera main { get { return Player.Components<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera"); } }
 

@@ -130,11 +130,13 @@ namespace UnityEngine
 			if (Input.GetMouseButtonDown(0) && Camera.main != null)
 				pressed = CollidersAt(Camera.main.ScreenToWorldPoint(Input.pointer)).AsEnumerable().Reverse()
 					.OrderBy(c => c.transform.position.z).Select(c => c.gameObject).FirstOrDefault();
+			// As in Unity: OnMouseDown on the press frame, OnMouseDrag on the later held ones, OnMouseUp on release.
 			if (pressed != null)
 			{
 				if (Input.GetMouseButtonDown(0))
 					SendAll(pressed, "OnMouseDown");
-				SendAll(pressed, Input.held ? "OnMouseDrag" : "OnMouseUp");
+				else
+					SendAll(pressed, Input.held ? "OnMouseDrag" : "OnMouseUp");
 			}
 			foreach (MonoBehaviour b in Components<MonoBehaviour>())
 				if (b.started && b.enabled && Live(b))

@@ -24,7 +24,7 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine(message); }
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -52,7 +52,7 @@ namespace UnityEngine
 
 	public enum KeyCode { Escape = 27 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended, Canceled }
 
 	public struct Touch
 	{
@@ -107,7 +107,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone { get { return load.IsCompleted; } }
+		internal bool isDone { get { return load.IsCompleted; } }
 		public string error { get { return load.IsFaulted ? load.Exception.InnerException.Message : null; } }
 		public string text { get { return Encoding.UTF8.GetString(load.Result); } }
 
@@ -124,7 +124,7 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public class HeaderAttribute : Attribute
 	{
