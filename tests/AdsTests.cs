@@ -38,10 +38,8 @@ public class AdsTests : Play
 		Assert.False(banner.Visible);
 		GameManager.ShowBanner();
 		Assert.True(banner.Visible);
-		int shows = interstitial.Shows, loads = interstitial.Loads;
 		GameManager.ShowInterStitial();
-		Assert.Equal(shows + 1, interstitial.Shows);
-		Assert.Equal(loads + 1, interstitial.Loads);
+		Assert.Equal(1, interstitial.Shows);
 	}
 
 	[Fact]
@@ -94,14 +92,15 @@ public class AdsTests : Play
 		Player.Levels = new[] { "Menu" };
 		GameManager.nextLevelname = "Two";
 		SpriteRenderer bar = Loading().GetComponent<SpriteRenderer>();
-		int shows = InterstitialAd.Last.Shows;
+		InterstitialAd first = InterstitialAd.Last;
 		Player.Run(3.1f);
 		Assert.False(BannerClient.Last.Visible);
 		Assert.Equal(30, bar.sprite.textureRect.height, 3);
 		Player.Run(1.8f);
-		Assert.Equal(shows, InterstitialAd.Last.Shows);
+		Assert.Equal(0, first.Shows);
 		Player.Run(0.2f);
-		Assert.Equal(shows + 1, InterstitialAd.Last.Shows);
+		Assert.Equal(1, first.Shows);
+		InterstitialAd second = InterstitialAd.Last;
 		Player.Run(2);
 		Assert.Equal("Two", Player.LoadedLevel);
 		Assert.True(BannerClient.Last.Visible);
@@ -110,10 +109,12 @@ public class AdsTests : Play
 		Application.LoadLevel("Loading");
 		Player.Run(7.1f);
 		Assert.Equal("Menu", Player.LoadedLevel);
+		Assert.True(second.Loads == 1 && second.Shows == 1);
+		InterstitialAd third = InterstitialAd.Last;
 		GameManager.nextLevelname = "Two";
 		GameObject.Find("Bar").GetComponent<LoadingScript>().showInterStitial();
 		Player.Run(0.04f);
-		Assert.Equal(shows + 3, InterstitialAd.Last.Shows);
+		Assert.Equal(1, third.Shows);
 		Assert.Equal("Two", Player.LoadedLevel);
 	}
 

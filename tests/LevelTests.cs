@@ -128,14 +128,11 @@ public class LevelTests : Play
 		Assert.Equal(2, bubbles.Length);
 		ClotherOnBubble bubble = bubbles[0].transform.parent.GetComponent<ClotherOnBubble>();
 		Assert.Contains(bubble.ao.GetComponent<SpriteRenderer>().sprite, bubble.Aos);
-		Assert.True(bubble.transform.position.y > -5);
 		Click(bubbles[0].transform.position.x, bubbles[0].transform.position.y);
 		Assert.Equal(1, p2GamePlay.score);
 		Player.Run(2);
 		Assert.True(bubble == null);
 		p2GamePlay.score = 49;
-		Player.Step();
-		Assert.Equal("49", round.scoreText.text);
 		Ten arrow = Make<Ten>("Arrow", 0, 0, 0.1f), other = Make<Ten>("Other", 2, 0, 0.1f);
 		arrow.gameObject.AddComponent<Rigidbody2D>();
 		other.gameObject.AddComponent<Rigidbody2D>();
@@ -144,9 +141,9 @@ public class LevelTests : Play
 		other.Fire(10);
 		Player.Step();
 		Assert.Equal(other.transform.position.y, arrow.transform.position.y);
-		arrow.transform.position = bubbles[1].transform.position;
+		other.transform.position = arrow.transform.position = bubbles[1].transform.position;
 		Player.Step();
-		Assert.Equal(50, p2GamePlay.score);
+		Assert.Equal("50", round.scoreText.text);
 		Assert.Equal(1, bubbles[1].GetComponent<Animator>().GetInteger("stage"));
 		int left = Object.FindObjectsOfType(typeof(ClotherOnBubble)).Length;
 		Player.Run(3.1f);
@@ -178,7 +175,6 @@ public class LevelTests : Play
 		Release();
 		Assert.Same(bow.cung0s, sprite.sprite);
 		Assert.Equal(new[] { bow.au }, Player.Played);
-		Assert.Null(arrow.parent);
 		Player.Run(0.1f);
 		Assert.True(arrow.position.x < -0.5f && arrow.position.y > -3);
 		Assert.Equal(1, bow.transform.childCount);

@@ -164,6 +164,8 @@ public class MenuTests : Play
 		foreach (bool across in new[] { true, false })
 		{
 			SwipeMenu menu = Menu(across);
+			for (int i = 0; i < 15; i++)
+				Click(0, 2);
 			Move(0, 0, across ? 3 : 0, across ? 0 : -3);
 			Assert.Equal(across ? 3 : -3, across ? menu.transform.position.x : menu.transform.position.y, 3);
 			Player.Run(1.1f);

@@ -28,8 +28,7 @@ public class GameManager : MonoBehaviour {
 			banner = new BannerClient();
 			banner.CreateBannerView(bannerUnitId, AdSize.Banner, AdPosition.Bottom);
 			banner.LoadAd(new AdRequest());
-			interstitial = new InterstitialAd(interstitialUnitId);
-			interstitial.LoadAd(new AdRequest());
+			RequestInterstitial();
 		}
 	}
 	void Start () {
@@ -58,6 +57,11 @@ public class GameManager : MonoBehaviour {
     public  static void ShowInterStitial() {
         interstitial.Show();
         numAdsShow++;
+        RequestInterstitial();
+    }
+    // An interstitial is shown once; each show needs a new one, loaded.
+    static void RequestInterstitial() {
+        interstitial = new InterstitialAd(_instance.interstitialUnitId);
         interstitial.LoadAd(new AdRequest());
     }
     void OnDestroy() {

@@ -130,6 +130,7 @@ public class SwipeMenu : MonoBehaviour
     }
     void doMouseDown()
     {
+		holdTime = 0;
 		touchPositionStart = Input.mousePosition;
 		touchPositionStart.z = 0;
 

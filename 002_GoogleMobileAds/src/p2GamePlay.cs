@@ -27,13 +27,13 @@ public class p2GamePlay : MonoBehaviour {
 	void Update () {
 		if (isDone)
 			return;
-		scoreText.text = string.Empty+score;
 		if (score >= 50) {
 			// Caps the shown total at 50; isDone then stops Update, so Win is scheduled once.
 			score = 50;
 			isDone = true;
 			Invoke("Win",3f);
 		}
+		scoreText.text = string.Empty+score;
 	}
 
 	void Win(){

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Google Mobile Ads plugin's types that the first commit's Api and Common files and
  * GameManager name and nothing holds: the request, the size, the event arguments, and the
- * interstitial, which records what is asked of it. No network: nothing is fetched or shown.
+ * interstitial, which records what is asked of it. Like the plugin's, an interstitial is used once:
+ * it loads only while it has not been shown. No network: nothing is fetched or shown.
  */
 using System;
 
@@ -25,7 +26,11 @@ namespace GoogleMobileAds.Api
 
 		public InterstitialAd(string adUnitId) { Last = this; }
 
-		public void LoadAd(AdRequest request) { Loads++; }
+		public void LoadAd(AdRequest request)
+		{
+			if (Shows == 0)
+				Loads++;
+		}
 
 		public void Show() { Shows++; }
 	}
