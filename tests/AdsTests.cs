@@ -5,6 +5,7 @@ using Xunit;
 
 public class AdsTests : Play
 {
+	// A scene's GameManager; the banner is then shown.
 	static GameManager Manager()
 	{
 		GameManager manager = null;
@@ -15,6 +16,8 @@ public class AdsTests : Play
 			manager.QuitDialog = Prefab("Quit", "Dialog");
 			manager.HomeDialog = Prefab("Home", "Dialog");
 		});
+		GameManager.ShowBanner();
+		Assert.True(BannerClient.Last.Visible);
 		return manager;
 	}
 
@@ -30,14 +33,12 @@ public class AdsTests : Play
 		Manager();
 		BannerClient banner = BannerClient.Last;
 		InterstitialAd interstitial = InterstitialAd.Last;
+		GameManager.HideBanner();
+		Assert.False(banner.Visible);
 		Manager();
 		Assert.Same(banner, BannerClient.Last);
 		Assert.Same(interstitial, InterstitialAd.Last);
 		Assert.Equal(1, banner.Loads);
-		GameManager.HideBanner();
-		Assert.False(banner.Visible);
-		GameManager.ShowBanner();
-		Assert.True(banner.Visible);
 		GameManager.ShowInterStitial();
 		Assert.Equal(1, interstitial.Shows);
 	}

@@ -130,7 +130,9 @@ public class DragTests : Play
 		Player.Step();
 		Assert.Equal("Near", sprite.sortingLayerName);
 		Assert.Equal(3, sprite.sortingOrder);
-		Player.Run(0.5f);
+		Player.Run(0.48f);
+		Assert.Equal("Near", sprite.sortingLayerName);
+		Player.Step();
 		Assert.Equal("ClotherUp", sprite.sortingLayerName);
 		Assert.Equal(150, sprite.sortingOrder);
 	}

@@ -146,7 +146,9 @@ public class LevelTests : Play
 		Assert.Equal("50", round.scoreText.text);
 		Assert.Equal(1, bubbles[1].GetComponent<Animator>().GetInteger("stage"));
 		int left = Object.FindObjectsOfType(typeof(ClotherOnBubble)).Length;
-		Player.Run(3.1f);
+		Player.Run(2.9f);
+		Assert.False(next.activeSelf);
+		Player.Run(0.2f);
 		AssertWon(next);
 		Assert.True(Object.FindObjectsOfType(typeof(ClotherOnBubble)).Length <= left);
 	}

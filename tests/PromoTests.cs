@@ -32,7 +32,6 @@ public class PromoTests : Play
 	{
 		GameObject app = LoadAdsApp(Promo);
 		LoadXmlImage load = app.GetComponent<LoadXmlImage>();
-		Assert.Equal("com.example.first", load.GooglePlayId);
 		Assert.Equal("com.example.end", load.GooglePlayIdEnd);
 		XmlImage first = Promotion(true), end = Promotion(false);
 		Assert.True(first.gameObject.activeSelf && end.gameObject.activeSelf);

@@ -51,7 +51,9 @@ public class WashingLevelTests : Play
 		Transform white = GameObject.Find("WHILEClothes").transform;
 		Assert.Equal(At(-2, -2), white.position);
 		Move(-4, 3, -4, -4);
-		Player.Run(1.1f);
+		Player.Run(0.9f);
+		Assert.False(MayGiat.isActive);
+		Player.Run(0.2f);
 		Assert.True(MayGiat.isActive && doorHint.activeSelf);
 		Click(3, 3);
 		Assert.False(MayGiat.isRuning);
@@ -77,10 +79,10 @@ public class WashingLevelTests : Play
 		Assert.NotNull(GameObject.Find(clothesX < 0 ? "WhiteHint" : "ColourHint"));
 		Click(3, 3);
 		Move(otherDetergentX, 0, 0, 3);
-		Player.Run(5);
-		Assert.False(MayGiat.hasXP || MayGiat.isRuning);
 		Move(detergentX, 0, 0, 3);
-		Player.Run(4.1f);
+		Player.Run(3.9f);
+		Assert.False(MayGiat.hasXP || MayGiat.isRuning);
+		Player.Run(0.2f);
 		Assert.True(MayGiat.hasXP);
 		Click(3, 3);
 		Assert.True(MayGiat.isRuning);
