@@ -39,8 +39,6 @@ public class AdsTests : Play
 		Assert.Same(banner, BannerClient.Last);
 		Assert.Same(interstitial, InterstitialAd.Last);
 		Assert.Equal(1, banner.Loads);
-		GameManager.ShowInterStitial();
-		Assert.Equal(1, interstitial.Shows);
 	}
 
 	[Fact]

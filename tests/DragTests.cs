@@ -27,6 +27,9 @@ public class DragTests : Play
 		Assert.False(box.enabled);
 		Player.Run(0.3f);
 		Assert.Equal(At(-1, 0), box.transform.position);
+		box.transform.parent = Make("Shelf", 5, 0).transform;
+		drag.SelfD();
+		Assert.Equal(At(4, 0), box.transform.position);
 	}
 
 	[Fact]
@@ -44,6 +47,10 @@ public class DragTests : Play
 		Player.Run(0.2f);
 		Assert.Equal(Vector3.zero, drag.transform.position);
 		Assert.True(drag.collider2D.enabled);
+		drag.transform.parent = Make("Shelf", 5, 0).transform;
+		drag.SelfD();
+		Assert.Equal(At(5, 0), drag.transform.position);
+		Assert.False(drag.checkThingInAction());
 	}
 
 	static DragItemToTarget Item(string name, float x, Collider2D target)

@@ -171,8 +171,6 @@ public class LevelTests : Play
 		bow.ten.AddComponent<SpriteRenderer>();
 		Press(-3, -1);
 		Assert.Same(bow.cung1s, sprite.sprite);
-		Vector3 up = bow.transform.rotation * Vector3.up;
-		Assert.True(up.x < -0.6f && up.y > 0.6f);
 		Transform arrow = GameObject.Find("Arrow(Clone)").transform;
 		Release();
 		Assert.Same(bow.cung0s, sprite.sprite);

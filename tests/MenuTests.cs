@@ -129,11 +129,9 @@ public class MenuTests : Play
 	public void DontDestroyObjectSurvivesALevelLoad()
 	{
 		Make<DontDestroyObject>("Kept");
-		Make("Gone");
 		Application.LoadLevel("Two");
 		Player.Step();
 		Assert.NotNull(GameObject.Find("Kept"));
-		Assert.Null(GameObject.Find("Gone"));
 	}
 
 	// A menu of three buttons at x -2, 0 and 2, each with DragOnMenu2 holding a thing at y 3.

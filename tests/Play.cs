@@ -4,8 +4,8 @@ using Xunit;
 // The stand-in engine is one global scene.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts on an empty stand-in engine with an orthographic main camera 10 units high, at z -10
-// as Unity places it, on a 1000-pixel screen, and makes a level's objects as its scene holds them.
+// Each test starts on an empty stand-in engine, the main camera at z -10 as Unity places it,
+// 10 units high on a 1000-pixel screen.
 public abstract class Play
 {
 	protected Play()

@@ -56,7 +56,7 @@ public class Drag : MonoBehaviour {
 	public void SelfD(){
 		onMove = false;
 		onGoal = false;
-		this.transform.position = thingStartPosition;
+		this.transform.localPosition = thingStartPosition;
 	}
 	void OnMouseDown(){
 		if(enabled==false){

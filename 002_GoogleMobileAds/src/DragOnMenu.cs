@@ -24,7 +24,7 @@ public class DragOnMenu : MonoBehaviour
 
     public bool checkThingInAction()
     {
-        if (Vector3.Distance(transform.position, thingStartPosition) > 2)
+        if (Vector3.Distance(transform.localPosition, thingStartPosition) > 2)
         {
             return true;
         }
@@ -66,7 +66,7 @@ public class DragOnMenu : MonoBehaviour
     {
         onMove = false;
         onGoal = false;
-        transform.position = thingStartPosition;
+        transform.localPosition = thingStartPosition;
     }
 
     void OnMouseDown()

@@ -18,7 +18,7 @@ public class nextScene : MonoBehaviour
     void Start()
     {
 
-        if (nameLever != null && autoPlay)
+        if (!string.IsNullOrEmpty(nameLever) && autoPlay)
         {
             if (soundOnClick != null)
             {
@@ -41,7 +41,7 @@ public class nextScene : MonoBehaviour
 
     void OnMouseDown()
     {
-        if (nameLever != null)
+        if (!string.IsNullOrEmpty(nameLever))
         {
             if (soundOnClick != null)
             {
