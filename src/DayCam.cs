@@ -91,9 +91,7 @@ public class DayCam : MonoBehaviour {
 	public void onEnd(){
 		// Runs when the move ends, so start positions are taken at store's new place, where
 		// Back2Start later returns the clothes.
-		Object[] os = FindObjectsOfType (typeof(StoreFull));
-		foreach (Object o in os) {		
-			StoreFull s = (StoreFull)o;
+		foreach (StoreFull s in FindObjectsOfType (typeof(StoreFull))) {
 			s.UpdateStartPos();
 				}
 		nextHint.SetActive (true);

@@ -14,8 +14,7 @@ public class SoundButtonScript : MonoBehaviour {
 			_gm.audio.Play();
 		}
 		render = GetComponent<SpriteRenderer>();
-		int S = PlayerPrefs.GetInt("Sound");
-		if(S==SOUND_ON){
+		if(PlayerPrefs.GetInt("Sound")==SOUND_ON){
 			TurnOnSound();
 		}else{
 			TurnOffSound();
@@ -27,7 +26,7 @@ public class SoundButtonScript : MonoBehaviour {
 	
 	}
 	void OnMouseDown(){
-		if(render.sprite.Equals(next[0])){
+		if(render.sprite.Equals(next[SOUND_ON])){
 			TurnOffSound();
 		}else{
 			TurnOnSound();
@@ -35,12 +34,12 @@ public class SoundButtonScript : MonoBehaviour {
 	}
 	void TurnOnSound(){
 		PlayerPrefs.SetInt("Sound",SOUND_ON);
-		render.sprite=next[0];
+		render.sprite=next[SOUND_ON];
 		AudioListener.volume =1;
 	}
 	void TurnOffSound(){
 		PlayerPrefs.SetInt("Sound",SOUND_OFF);
-		render.sprite=next[1];
+		render.sprite=next[SOUND_OFF];
 		AudioListener.volume =0;
 	}
 }

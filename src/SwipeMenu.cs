@@ -52,8 +52,7 @@ public class SwipeMenu : MonoBehaviour
 		foreach (Transform t in transform)
 		{
 			buttons.Add(t.gameObject);
-			float posx;
-			posx = t.transform.position.x;
+			float posx = t.position.x;
 			if ( Count == 0 )
 			{
 
@@ -179,7 +178,7 @@ public class SwipeMenu : MonoBehaviour
 				curPosition.x = transform.position.x;
 						}
 						if (!Doc) {
-				curPosition.y = transform.position.y;;
+				curPosition.y = transform.position.y;
 						}
 
 		

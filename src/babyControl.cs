@@ -58,8 +58,7 @@ public class babyControl : MonoBehaviour
             return;
         }
 
-        AudioClip temp = Au_Smile[Random.Range(0, Au_Smile.Length)];
-        audio.clip = temp;
+        audio.clip = Au_Smile[Random.Range(0, Au_Smile.Length)];
         audio.Play();
     }
 

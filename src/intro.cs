@@ -7,8 +7,7 @@ public class intro : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		AudioSource a = GetComponent<AudioSource>();
-		a.PlayDelayed( 1.5f );
+		GetComponent<AudioSource>().PlayDelayed( 1.5f );
 	}
 	
 	// Update is called once per frame
