@@ -9,9 +9,9 @@ public class EyeController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 tracspoint = Camera.main.ScreenToWorldPoint(Input.mousePosition) ;
-		tracspoint.z=0;
-		Vector3 target = tracspoint -center;
+		Vector3 trackPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition) ;
+		trackPoint.z=0;
+		Vector3 target = trackPoint -center;
 		target /= target.magnitude;
 		target *= 0.03f;
 		transform.localPosition = center + target;

@@ -14,9 +14,9 @@ public class ImageSlides : MonoBehaviour {
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			while (true) {
-				int tempRandowmorder = Random.Range(0,5);
-				if(tempRandowmorder!=index){
-					index=tempRandowmorder;
+				int newIndex = Random.Range(0,5);
+				if(newIndex!=index){
+					index=newIndex;
 					break;
 				}
 			}

@@ -2,14 +2,14 @@ using UnityEngine;
 using System.Collections;
 
 public class LoadingScript : MonoBehaviour {
-    Sprite tempSprite;
+    Sprite fullSprite;
     SpriteRenderer sr;
     int TimeToLoad = 7;
 	// Use this for initialization
 	void Start () {
         GameManager.HideBanner();
         sr = GetComponent<SpriteRenderer>();
-        tempSprite = sr.sprite;
+        fullSprite = sr.sprite;
         StartCoroutine(CallTimeCount());
     }
 	
@@ -21,7 +21,7 @@ public class LoadingScript : MonoBehaviour {
         for (int i = 1; i <= TimeToLoad; i++) {
             Debug.Log(i+" s");
             yield return new WaitForSeconds(1);
-            sr.sprite = SpriteCutter.Cut(  tempSprite , 1 , i * (1.0f / TimeToLoad), new Vector2(0, 0));
+            sr.sprite = SpriteCutter.Cut(  fullSprite , 1 , i * (1.0f / TimeToLoad), new Vector2(0, 0));
             if (i==5) {
                GameManager.ShowInterStitial();
             }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class RotationEffect : MonoBehaviour {
-	Vector3 startRotaion;
+	Vector3 startRotation;
 	public Vector3 targetRotation;
 	public float time,delay;
 	public iTween.LoopType loopType;

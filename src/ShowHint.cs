@@ -7,7 +7,7 @@ public class ShowHint : MonoBehaviour {
 	GameObject myHint;
 	Collider2D targetTemp;
 	bool canShow;
-	bool FisrtTime = true;
+	bool firstTime = true;
 
 	// Use this for initialization
 	void Start () {
@@ -29,9 +29,9 @@ public class ShowHint : MonoBehaviour {
 			return;
 		}
 		canShow = true;
-		if(FisrtTime==true){
+		if(firstTime==true){
 			doShowHint();
-			FisrtTime=false;
+			firstTime=false;
 		}else{
 			Invoke ("doShowHint",0);
 		}

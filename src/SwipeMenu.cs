@@ -115,8 +115,8 @@ public class SwipeMenu : MonoBehaviour
 
 	bool checkTouch(GameObject t) {
         
-		Vector3 touchPotision = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		RaycastHit2D[] hit = Physics2D.RaycastAll (touchPotision, Vector2.zero);
+		Vector3 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		RaycastHit2D[] hit = Physics2D.RaycastAll (touchPosition, Vector2.zero);
 
 		for (int i =0;i<hit.Length;i++) {
 			if (hit[i].collider != null) {
